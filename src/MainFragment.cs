@@ -437,9 +437,8 @@ namespace KeepInCalendar
 		public async void OnDateSet(DatePicker view, int year, int monthOfYear, int dayOfMonth)
 		{
 			var today = DateTime.Now;
-			// monthOfYear from the picker is zero-based, hence the +1. The picked year is ignored
-			// and the current year is used, so a picked 29 February fails outside leap years.
-			var selectedDate = new DateTime(today.Year, monthOfYear + 1, dayOfMonth, 0, 0, 0);
+			// monthOfYear from the picker is zero-based, hence the +1.
+			var selectedDate = new DateTime(year, monthOfYear + 1, dayOfMonth, 0, 0, 0);
 			var US = new CultureInfo("en-US");
 			var DTF = US.DateTimeFormat;
 			var todayME = new DateTime(today.Year, today.Month, today.Day, 0, 0, 0);

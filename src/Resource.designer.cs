@@ -8,6 +8,41 @@ namespace KeepInCalendar {
 	/// </summary>
 	public partial class Resource {
 		
+		public class Array {
+			
+			// aapt resource value: 0x7f0b0001
+			public const int eventDeleteMenuItems = 2131427329;
+			
+			// aapt resource value: 0x7f0b0000
+			public const int eventMenuItems = 2131427328;
+			
+			// aapt resource value: 0x7f0b0002
+			public const int menu = 2131427330;
+			
+			static Array() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Array() {
+			}
+		}
+		
+		public class Color {
+			
+			// aapt resource value: 0x7f0c0001
+			public const int blue_500 = 2131492865;
+			
+			// aapt resource value: 0x7f0c0000
+			public const int primary = 2131492864;
+			
+			static Color() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color() {
+			}
+		}
+		
 		public class Id {
 			
 			// aapt resource value: 0x7f0e0068
@@ -15,6 +50,9 @@ namespace KeepInCalendar {
 			
 			// aapt resource value: 0x7f0e0056
 			public const int CatPageListView = 2131624022;
+			
+			// aapt resource value: 0x7f0e00ae
+			public const int ContentView = 2131624110;
 			
 			// aapt resource value: 0x7f0e0072
 			public const int DateListView = 2131624050;
@@ -33,6 +71,9 @@ namespace KeepInCalendar {
 			
 			// aapt resource value: 0x7f0e006a
 			public const int NoFavPanel = 2131624042;
+			
+			// aapt resource value: 0x7f0e00af
+			public const int Photo = 2131624111;
 			
 			// aapt resource value: 0x7f0e0086
 			public const int action0 = 2131624070;
@@ -115,6 +156,9 @@ namespace KeepInCalendar {
 			// aapt resource value: 0x7f0e0078
 			public const int catImage = 2131624056;
 			
+			// aapt resource value: 0x7f0e00aa
+			public const int catListAd = 2131624106;
+			
 			// aapt resource value: 0x7f0e007c
 			public const int catListItemDate = 2131624060;
 			
@@ -127,8 +171,14 @@ namespace KeepInCalendar {
 			// aapt resource value: 0x7f0e0055
 			public const int catListProgressBar = 2131624021;
 			
+			// aapt resource value: 0x7f0e00a3
+			public const int catProgressBar = 2131624099;
+			
 			// aapt resource value: 0x7f0e0079
 			public const int catTitle = 2131624057;
+			
+			// aapt resource value: 0x7f0e00a2
+			public const int categoriesListView = 2131624098;
 			
 			// aapt resource value: 0x7f0e003d
 			public const int checkbox = 2131623997;
@@ -159,6 +209,9 @@ namespace KeepInCalendar {
 			
 			// aapt resource value: 0x7f0e007e
 			public const int dateImage = 2131624062;
+			
+			// aapt resource value: 0x7f0e009f
+			public const int dateListView = 2131624095;
 			
 			// aapt resource value: 0x7f0e007f
 			public const int dateTitle = 2131624063;
@@ -193,6 +246,9 @@ namespace KeepInCalendar {
 			// aapt resource value: 0x7f0e000f
 			public const int disableHome = 2131623951;
 			
+			// aapt resource value: 0x7f0e00a8
+			public const int dt_catlist_listView = 2131624104;
+			
 			// aapt resource value: 0x7f0e0047
 			public const int edit_query = 2131624007;
 			
@@ -210,6 +266,15 @@ namespace KeepInCalendar {
 			
 			// aapt resource value: 0x7f0e0069
 			public const int favListProgressBar = 2131624041;
+			
+			// aapt resource value: 0x7f0e00a6
+			public const int favPanel = 2131624102;
+			
+			// aapt resource value: 0x7f0e00a7
+			public const int favProgressBar = 2131624103;
+			
+			// aapt resource value: 0x7f0e00a4
+			public const int favoritesListView = 2131624100;
 			
 			// aapt resource value: 0x7f0e0004
 			public const int home = 2131623940;
@@ -304,6 +369,18 @@ namespace KeepInCalendar {
 			// aapt resource value: 0x7f0e0095
 			public const int menu_share = 2131624085;
 			
+			// aapt resource value: 0x7f0e00b1
+			public const int menuitem_home = 2131624113;
+			
+			// aapt resource value: 0x7f0e00b3
+			public const int menuitem_next = 2131624115;
+			
+			// aapt resource value: 0x7f0e00b0
+			public const int menuitem_prev = 2131624112;
+			
+			// aapt resource value: 0x7f0e00b2
+			public const int menuitem_select_date = 2131624114;
+			
 			// aapt resource value: 0x7f0e001c
 			public const int middle = 2131623964;
 			
@@ -313,8 +390,17 @@ namespace KeepInCalendar {
 			// aapt resource value: 0x7f0e0020
 			public const int never = 2131623968;
 			
+			// aapt resource value: 0x7f0e00a5
+			public const int noFavPanel = 2131624101;
+			
+			// aapt resource value: 0x7f0e00a1
+			public const int noInternet = 2131624097;
+			
 			// aapt resource value: 0x7f0e0083
 			public const int noInternetPanel = 2131624067;
+			
+			// aapt resource value: 0x7f0e00ac
+			public const int noInternetPanel_textView = 2131624108;
 			
 			// aapt resource value: 0x7f0e0084
 			public const int noInternetTextView = 2131624068;
@@ -349,6 +435,12 @@ namespace KeepInCalendar {
 			// aapt resource value: 0x7f0e0006
 			public const int progress_horizontal = 2131623942;
 			
+			// aapt resource value: 0x7f0e00a9
+			public const int progress_spinner_catlist = 2131624105;
+			
+			// aapt resource value: 0x7f0e00ab
+			public const int progress_spinner_searchpage = 2131624107;
+			
 			// aapt resource value: 0x7f0e0093
 			public const int psts_tab_title = 2131624083;
 			
@@ -366,6 +458,9 @@ namespace KeepInCalendar {
 			
 			// aapt resource value: 0x7f0e0037
 			public const int scrollView = 2131623991;
+			
+			// aapt resource value: 0x7f0e00ad
+			public const int search = 2131624109;
 			
 			// aapt resource value: 0x7f0e0063
 			public const int searchListProgressBar = 2131624035;
@@ -466,6 +561,9 @@ namespace KeepInCalendar {
 			// aapt resource value: 0x7f0e0033
 			public const int title_template = 2131623987;
 			
+			// aapt resource value: 0x7f0e00a0
+			public const int todayProgressBar = 2131624096;
+			
 			// aapt resource value: 0x7f0e0066
 			public const int toolbar = 2131624038;
 			
@@ -524,6 +622,18 @@ namespace KeepInCalendar {
 		}
 		
 		public class Layout {
+			
+			// aapt resource value: 0x7f04003d
+			public const int DetailCat_ListView = 2130968637;
+			
+			// aapt resource value: 0x7f040039
+			public const int DetailCategory = 2130968633;
+			
+			// aapt resource value: 0x7f04003a
+			public const int SearchActivitys = 2130968634;
+			
+			// aapt resource value: 0x7f04003b
+			public const int SettingsActivitys = 2130968635;
 			
 			// aapt resource value: 0x7f040000
 			public const int abc_action_bar_title_item = 2130968576;
@@ -615,14 +725,23 @@ namespace KeepInCalendar {
 			// aapt resource value: 0x7f04001d
 			public const int activity_settings = 2130968605;
 			
+			// aapt resource value: 0x7f040037
+			public const int fragment_cat_list = 2130968631;
+			
 			// aapt resource value: 0x7f04001e
 			public const int fragment_categories = 2130968606;
 			
 			// aapt resource value: 0x7f04001f
 			public const int fragment_favorites = 2130968607;
 			
+			// aapt resource value: 0x7f040038
+			public const int fragment_favorites_list = 2130968632;
+			
 			// aapt resource value: 0x7f040020
 			public const int fragment_home = 2130968608;
+			
+			// aapt resource value: 0x7f040036
+			public const int fragment_today = 2130968630;
 			
 			// aapt resource value: 0x7f040021
 			public const int intercept_suggestion_layout = 2130968609;
@@ -681,6 +800,9 @@ namespace KeepInCalendar {
 			// aapt resource value: 0x7f040033
 			public const int select_dialog_singlechoice_material = 2130968627;
 			
+			// aapt resource value: 0x7f04003c
+			public const int setting_custom = 2130968636;
+			
 			// aapt resource value: 0x7f040034
 			public const int support_simple_spinner_dropdown_item = 2130968628;
 			
@@ -708,6 +830,12 @@ namespace KeepInCalendar {
 			
 			// aapt resource value: 0x7f100003
 			public const int SearchActivityMenu = 2131755011;
+			
+			// aapt resource value: 0x7f100004
+			public const int TodayToolbarMenu = 2131755012;
+			
+			// aapt resource value: 0x7f100005
+			public const int main_menu = 2131755013;
 			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

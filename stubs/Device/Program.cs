@@ -1,0 +1,23 @@
+// The device stand-in: a console phone. It launches the app on the Android host stand-in, then takes
+// a user's commands from standard input, one a line, and prints what happened and the screen after
+// each. Option: --files DIR, the app's files folder (default: files beside this program).
+using System;
+using System.IO;
+using Android.Host;
+
+public static class Program
+{
+	public static void Main(string[] args)
+	{
+		var files = Array.IndexOf(args, "--files") is int i && i >= 0 && i + 1 < args.Length ? args[i + 1] : Path.Combine(AppContext.BaseDirectory, "files");
+		Console.Write(Device.Launch(Path.Combine(AppContext.BaseDirectory, "App.dll"), files));
+		string line;
+		while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
+		{
+			if (Console.IsInputRedirected)
+				Console.WriteLine("> " + line);
+			if (line.Trim().Length > 0)
+				Console.Write(Device.Run(line));
+		}
+	}
+}

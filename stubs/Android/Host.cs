@@ -32,11 +32,12 @@ namespace Android.Host
 		static Menu contextMenu;
 		internal static AppPackage App;
 
-		// Starts the app's launcher activity; the app's files folder (Personal) is filesFolder.
-		public static string Launch(string appAssemblyPath, string filesFolder)
+		// Starts the app's launcher activity. The device's home is homeFolder: the app's files folder
+		// (Personal, which .NET takes as HOME/Documents) is its Documents folder.
+		public static string Launch(string appAssemblyPath, string homeFolder)
 		{
-			Directory.CreateDirectory(filesFolder);
-			Environment.SetEnvironmentVariable("HOME", Path.GetFullPath(filesFolder));
+			Directory.CreateDirectory(Path.Combine(homeFolder, "Documents"));
+			Environment.SetEnvironmentVariable("HOME", Path.GetFullPath(homeFolder));
 			stack.Clear();
 			log.Clear();
 			looper = new MainLooper();

@@ -1,6 +1,7 @@
 // The device stand-in: a console phone. It launches the app on the Android host stand-in, then takes
 // a user's commands from standard input, one a line, and prints what happened and the screen after
-// each. Option: --files DIR, the app's files folder (default: files beside this program).
+// each. Option: --home DIR, the device's home, whose Documents folder holds the app's files
+// (default: device beside this program).
 using System;
 using System.IO;
 using Android.Host;
@@ -9,8 +10,8 @@ public static class Program
 {
 	public static void Main(string[] args)
 	{
-		var files = Array.IndexOf(args, "--files") is int i && i >= 0 && i + 1 < args.Length ? args[i + 1] : Path.Combine(AppContext.BaseDirectory, "files");
-		Console.Write(Device.Launch(Path.Combine(AppContext.BaseDirectory, "App.dll"), files));
+		var home = Array.IndexOf(args, "--home") is int i && i >= 0 && i + 1 < args.Length ? args[i + 1] : Path.Combine(AppContext.BaseDirectory, "device");
+		Console.Write(Device.Launch(Path.Combine(AppContext.BaseDirectory, "App.dll"), home));
 		string line;
 		while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 		{

@@ -68,7 +68,7 @@ public class TodayTests
 	[InlineData(1, "Tomorrow")]
 	[InlineData(0, "Today")]
 	[InlineData(-1, "Yesterday")]
-	[InlineData(-40, "40 days ago")]
+	[InlineData(-400, "400 days ago")]
 	public void PickedDateShowsItsEventsTitledByItsOffset(int offset, string title)
 	{
 		using (var phone = new Phone(Event(1, offset, 1968, "Picked day event"), Event(2, 0, 1968, "On today")))

@@ -280,9 +280,9 @@ namespace Android.Support.V7.App
 			toolbar.HomeAsUp = showHomeAsUp;
 		}
 
+		// The up arrow that SetDisplayHomeAsUpEnabled shows is clickable already.
 		public void SetHomeButtonEnabled(bool enabled)
 		{
-			toolbar.HomeButtonEnabled = enabled;
 		}
 
 		public void SetBackgroundDrawable(Drawable d)
@@ -299,7 +299,7 @@ namespace Android.Support.V7.Widget
 	public class Toolbar : ViewGroup
 	{
 		internal readonly Menu Menu = new Menu();
-		internal bool HomeAsUp, HomeButtonEnabled;
+		internal bool HomeAsUp;
 
 		public Toolbar(Context context) : base(context)
 		{

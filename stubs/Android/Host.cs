@@ -117,7 +117,7 @@ namespace Android.Host
 			{
 				looper.RunUntilIdle(action);
 			}
-			catch (ArgumentException e)
+			catch (Exception e) when (e is ArgumentException || e is FormatException)
 			{
 				log.AppendLine("error: " + e.Message);
 			}

@@ -383,8 +383,10 @@ namespace Android.Host
 			return element.Attributes().FirstOrDefault(attribute => attribute.Name.LocalName == localName)?.Value;
 		}
 
+		// An id by its name, or by a reference such as "@+id/name".
 		internal int Id(string name)
 		{
+			name = name.Substring(name.IndexOf('/') + 1);
 			return ids["Id"].TryGetValue(name, out var id) ? id : throw new ArgumentException("no id named " + name);
 		}
 

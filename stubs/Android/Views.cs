@@ -123,7 +123,7 @@ namespace Android.Views
 			var view = (View)Activator.CreateInstance(type, context);
 			var id = AppPackage.Attr(element, "id");
 			if (id != null)
-				view.Id = Device.App.Id(id.Substring(id.IndexOf('/') + 1));
+				view.Id = Device.App.Id(id);
 			if (view is TextView textView)
 				textView.Text = AppPackage.Attr(element, "text");
 			view.Visibility = Enum.Parse<ViewStates>(AppPackage.Attr(element, "visibility") ?? "visible", true);
@@ -196,11 +196,10 @@ namespace Android.Views
 		public string Title { get; }
 		public IContextMenuContextMenuInfo MenuInfo { get; }
 		public View ActionView { get; internal set; }
-		internal bool Expanded;
 
+		// The action view is shown whole on the console device.
 		public bool ExpandActionView()
 		{
-			Expanded = true;
 			return true;
 		}
 	}
@@ -219,8 +218,7 @@ namespace Android.Views
 		{
 			foreach (var element in Device.App.Xml("menu", "Menu", menuRes).Elements())
 			{
-				var id = AppPackage.Attr(element, "id");
-				var item = (MenuItem)menu.Add(0, Device.App.Id(id.Substring(id.IndexOf('/') + 1)), 0, AppPackage.Attr(element, "title"));
+				var item = (MenuItem)menu.Add(0, Device.App.Id(AppPackage.Attr(element, "id")), 0, AppPackage.Attr(element, "title"));
 				var actionViewClass = AppPackage.Attr(element, "actionViewClass");
 				if (actionViewClass != null)
 					item.ActionView = LayoutInflater.Create(new XElement(actionViewClass), context);

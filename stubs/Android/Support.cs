@@ -343,7 +343,8 @@ namespace Android.Support.V7.Widget
 		public void SetQuery(string query, bool submit)
 		{
 			Query = query;
-			if (submit)
+			// As the support library's SearchView does, a query blank once trimmed is not submitted.
+			if (submit && !string.IsNullOrWhiteSpace(query))
 				QueryTextSubmit?.Invoke(this, new QueryTextSubmitEventArgs(query));
 		}
 

@@ -318,8 +318,8 @@ namespace KeepInCalendar
 				{
 					LoadFavorites();
 					Common.IsFavoriteListChanged = false;
-					GAService.GetGASInstance().Track_App_Page("Favorites Page");
 				}
+				GAService.GetGASInstance().Track_App_Page("Favorites Page");
 			}
 		}
 
@@ -431,6 +431,7 @@ namespace KeepInCalendar
 			// The picker opens on the date currently shown, and OnDateSet on this fragment
 			// receives the result.
 			DatePickerDialogFragment frag = new DatePickerDialogFragment(Activity, currentDate, this);
+			frag.SetTargetFragment(this, 0);
 			frag.Show(FragmentManager, null);
 		}
 
@@ -569,19 +570,21 @@ namespace KeepInCalendar
 		{
 		    GC.Collect();
 
-		    // Data is fetched only when none is cached or the cached list is empty. Otherwise
-		    // whatever the last LoadData call left is shown.
+		    // Data for the date shown is fetched only when none is cached or the cached list is
+		    // empty. Otherwise whatever the last LoadData call left is shown.
 		    if (ViewModel.TodayEvents == null)
-		        await ViewModel.LoadData(eventDate);
+		        await ViewModel.LoadData(currentDate);
 		    else if(ViewModel.TodayEvents.Events.Count == 0)
-		        await ViewModel.LoadData(eventDate);
+		        await ViewModel.LoadData(currentDate);
 
 		    progressBar.Visibility = ViewStates.Gone;
 
-		    // An empty result is treated as a failed fetch and shows the retry panel.
+		    // An empty result is treated as a failed fetch and shows the retry panel in place of
+		    // the previous day's rows.
 		    if (ViewModel.TodayEvents.Events.Count == 0)
 		    {
 					todayNoInternet.Visibility = ViewStates.Visible;
+					dateListView.Adapter = null;
 		    }
 		    else
 		    {

@@ -28,6 +28,10 @@ public class TodayTests
 			phone.Do("tap tryAgainButton");
 			Assert.Contains("Added later", phone.Screen);
 			Assert.DoesNotContain("noInternet:", phone.Screen);
+			Assert.Contains("noInternet:", phone.Do("menu menuitem_next"));
+			Assert.DoesNotContain("Added later", phone.Screen);
+			phone.Write(Event(3, 1, 1968, "Added tomorrow"));
+			Assert.Contains("Added tomorrow", phone.Do("tap tryAgainButton"));
 		}
 	}
 

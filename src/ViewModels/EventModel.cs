@@ -218,7 +218,7 @@ namespace KeepInCalendar.ViewModels
             {
                 if (FavEvents.Events[i].title == eventData.title)
                 {
-                    FavEvents.Events.Remove(eventData);                   
+                    FavEvents.Events.RemoveAt(i);                   
                 }
             }
 
@@ -246,9 +246,8 @@ namespace KeepInCalendar.ViewModels
 
         async Task<EventGroup> GetEventsBySearch(string Query)
         {
-            // The query is appended without encoding, so characters such as '&' or spaces reach
-            // the URL as they are.
-            var UrlEventBySearch = "http://holiday-events.example/php/windowsphone/search.php?text="+Query;
+            // The query is encoded, so characters such as '&' or spaces reach the server as text.
+            var UrlEventBySearch = "http://holiday-events.example/php/windowsphone/search.php?text="+Uri.EscapeDataString(Query);
             
             var events = new EventGroup();
 

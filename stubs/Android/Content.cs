@@ -228,6 +228,16 @@ namespace Android.OS
 		{
 			return values.TryGetValue(key, out var value) ? (int)value : 0;
 		}
+
+		public void PutLong(string key, long value)
+		{
+			values[key] = value;
+		}
+
+		public long GetLong(string key)
+		{
+			return values.TryGetValue(key, out var value) ? (long)value : 0;
+		}
 	}
 
 	// What this device says of itself.

@@ -21,6 +21,7 @@ namespace Android.Support.V4.App
 	public class Fragment : Java.Lang.Object, View.IOnCreateContextMenuListener
 	{
 		public Bundle Arguments { get; set; }
+		public Fragment TargetFragment { get; private set; }
 		public FragmentActivity Activity { get; internal set; }
 		public Context Context => Activity;
 		public Resources Resources => Activity.Resources;
@@ -49,6 +50,11 @@ namespace Android.Support.V4.App
 		public virtual void SetMenuVisibility(bool menuVisible)
 		{
 			IsMenuVisible = menuVisible;
+		}
+
+		public void SetTargetFragment(Fragment fragment, int requestCode)
+		{
+			TargetFragment = fragment;
 		}
 
 		public void RegisterForContextMenu(View view)

@@ -163,7 +163,7 @@ namespace KeepInCalendar
 			Event EventClicked = ViewModel.CategoryList.Events [e.Position];
 			string ModelString = JsonConvert.SerializeObject(EventClicked);
 
-			//Move to DeatilActivity
+			//Move to DetailActivity
 			Intent IntentDetailActivity = new Intent(Android.App.Application.Context, typeof(DetailActivity));
 			IntentDetailActivity.PutExtra("SelectedEvent", ModelString);
 			this.StartActivity(IntentDetailActivity);

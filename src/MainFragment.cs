@@ -117,11 +117,11 @@ namespace KeepInCalendar
 
 					toolbar = v.FindViewById<Toolbar>(Resource.Id.toolbar);
 					var red = Resources.GetColor(Resource.Color.primary);
-					var gray = Resources.GetColor(Android.Resource.Color.Transparent);
+					var transparent = Resources.GetColor(Android.Resource.Color.Transparent);
 
 					// The transparent layer sits over the primary colour, so the toolbar shows the
 					// primary colour.
-					Drawable[] layers = { new ColorDrawable(red), new ColorDrawable(gray) };
+					Drawable[] layers = { new ColorDrawable(red), new ColorDrawable(transparent) };
 
 					LayerDrawable layerDrawable = new LayerDrawable(layers);
 
@@ -442,7 +442,7 @@ namespace KeepInCalendar
 			var selectedDate = new DateTime(year, monthOfYear + 1, dayOfMonth, 0, 0, 0);
 			var US = new CultureInfo("en-US");
 			var DTF = US.DateTimeFormat;
-			var todayME = new DateTime(today.Year, today.Month, today.Day, 0, 0, 0);
+			var todayMidnight = new DateTime(today.Year, today.Month, today.Day, 0, 0, 0);
 
 			currentDate = selectedDate;
 			todayProgressBar.Visibility = ViewStates.Visible;
@@ -450,7 +450,7 @@ namespace KeepInCalendar
 			IsTodayDataLoading = true;
 			// Whole-day offset from today's midnight drives the toolbar title. For example, today
 			// 1 March and picked 4 March gives 3, shown as "3 days left".
-			Counter = Convert.ToInt32((selectedDate - todayME).TotalDays);
+			Counter = Convert.ToInt32((selectedDate - todayMidnight).TotalDays);
 
 			await ViewModel.LoadData(selectedDate);
 

@@ -65,7 +65,7 @@ namespace KeepInCalendar
 			Query = Intent.GetStringExtra("Query") ?? "Data not available";
 
 			searchListView = FindViewById<ListView> (Resource.Id.searchListView);
-			searchListView.ItemClick += searchListView_ItemClick;
+			searchListView.ItemClick += SearchListView_ItemClick;
 			RegisterForContextMenu (searchListView);
 			progressBar = FindViewById<ProgressBar> (Resource.Id.progress_spinner_searchpage);
 			_calId = Intent.GetIntExtra ("calId", -1);
@@ -155,12 +155,12 @@ namespace KeepInCalendar
 
 		}
 
-		void searchListView_ItemClick (object sender, ListView.ItemClickEventArgs e)
+		void SearchListView_ItemClick (object sender, ListView.ItemClickEventArgs e)
 		{
 			Event EventClicked = ViewModel.EventBySearch.Events[e.Position];
 			string ModelString = JsonConvert.SerializeObject(EventClicked);
 
-			//Move to DeatilActivity
+			//Move to DetailActivity
 			Intent IntentDetailActivity = new Intent(Android.App.Application.Context, typeof(DetailActivity));
 			IntentDetailActivity.PutExtra("SelectedEvent", ModelString);
 			this.StartActivity(IntentDetailActivity);

@@ -193,7 +193,7 @@ namespace KeepInCalendar.ViewModels
             eventGroup.Events = new ObservableCollection<Event>(eventGroup.Events.OrderBy(x => x.date));
 
             FavEvents = eventGroup;
-            var STR = JsonConvert.SerializeObject(FavEvents);
+            var dataJSON = JsonConvert.SerializeObject(FavEvents);
 
 
             var folder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
@@ -205,7 +205,7 @@ namespace KeepInCalendar.ViewModels
 
             using (var streamWriter = new StreamWriter(filename, true))
             {
-                streamWriter.WriteLine(STR);
+                streamWriter.WriteLine(dataJSON);
             }
             // Flags the change so other screens can tell the stored favourites were updated.
             Common.IsFavoriteListChanged = true;
@@ -222,7 +222,7 @@ namespace KeepInCalendar.ViewModels
                 }
             }
 
-            var STR = JsonConvert.SerializeObject(FavEvents);
+            var dataJSON = JsonConvert.SerializeObject(FavEvents);
 
             var folder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             var filename = Path.Combine(folder, "favorites.txt");
@@ -233,7 +233,7 @@ namespace KeepInCalendar.ViewModels
 
             using (var streamWriter = new StreamWriter(filename, true))
             {
-                streamWriter.WriteLine(STR);
+                streamWriter.WriteLine(dataJSON);
             }
         }
 

@@ -200,7 +200,7 @@ namespace KeepInCalendar
 					v = inflater.Inflate(Resource.Layout.fragment_favorites_list, container, false);
 
 					favListView = v.FindViewById<ListView>(Resource.Id.favoritesListView);
-					favListView.ItemClick += FavListView_ItemClick; ;
+					favListView.ItemClick += FavListView_ItemClick;
 					noFavPanel = v.FindViewById<LinearLayout>(Resource.Id.noFavPanel);
 					favPanel = v.FindViewById<LinearLayout>(Resource.Id.favPanel);
 					favProgressBar = v.FindViewById<ProgressBar>(Resource.Id.favProgressBar);
@@ -329,8 +329,6 @@ namespace KeepInCalendar
 			// visible page handles them; returning false lets the other pages try.
 			if (UserVisibleHint)
 			{
-				var info = (AdapterView.AdapterContextMenuInfo)item.MenuInfo;
-
 				// Item ids were assigned as the string array index in OnCreateContextMenu, so 0, 1
 				// and 2 follow the order of eventMenuItems and eventDeleteMenuItems.
 				int menuItemIndex = item.ItemId;

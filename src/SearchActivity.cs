@@ -208,7 +208,6 @@ namespace KeepInCalendar
 
 		public override bool OnContextItemSelected (IMenuItem item)
 		{
-			var info = (AdapterView.AdapterContextMenuInfo)item.MenuInfo;
 			int menuItemIndex = item.ItemId;
 
 			switch (menuItemIndex) {

@@ -100,7 +100,7 @@ namespace KeepInCalendar
 					// GetPackageInfo throws when the package is missing, so the catch branch opens
 					// the page in a browser instead.
 					Android.App.Application.Context.PackageManager.GetPackageInfo("com.facebook.katana", PackageInfoFlags.Activities);
-					Intent facebookIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("facebook://facebook.com/example-page/")); ;
+					Intent facebookIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("facebook://facebook.com/example-page/"));
 					this.StartActivity(facebookIntent);
 				}
 				catch (System.Exception e)

@@ -27,14 +27,8 @@ namespace KeepInCalendar.ViewModels
         async Task<EventGroup> GetEventsByDate(DateTime eventDate)
         {
             // Month and day go into the query unpadded, e.g. 5 March gives month=3&day=5.
-            var eventMonth = "{0}";
-            eventMonth = string.Format(eventMonth, eventDate.Month);
-
-            var eventDay = "{0}";
-            eventDay = string.Format(eventDay, eventDate.Day);
-
             var UrlEvents = "http://www.holiday-events.example/php/windowsphone/getbydate.php?month={0}&day={1}";
-            UrlEvents = string.Format(UrlEvents,eventMonth, eventDay);
+            UrlEvents = string.Format(UrlEvents, eventDate.Month, eventDate.Day);
 
             var httpClient = new HttpClient();
             var events = new EventGroup();
@@ -161,9 +155,7 @@ namespace KeepInCalendar.ViewModels
             // Reloads from the file first so the add merges into what is on disk rather than a
             // possibly stale in-memory list.
             LoadFavorites();
-            EventGroup eventGroup = new EventGroup();
-
-            eventGroup = FavEvents;
+            EventGroup eventGroup = FavEvents;
             if (eventGroup != null)
             {
                 // Duplicates are detected by title only, so two different events sharing a title
@@ -171,7 +163,6 @@ namespace KeepInCalendar.ViewModels
                 var IsInFavorite = FavEvents.Events.Any(p => p.title == eventData.title);
                 if (!IsInFavorite)
                 {
-                    eventGroup = FavEvents;
                     eventGroup.Events.Add(eventData);
                 }
                 else
@@ -289,10 +280,6 @@ namespace KeepInCalendar.ViewModels
             {
                 Content = await httpClient.GetStringAsync(UrlEventByIdData);
             }
-            catch (NullReferenceException ex)
-            {
-                Content = "null";
-            }
             catch (Exception e)
             {
                 Content = "null";
@@ -318,14 +305,8 @@ namespace KeepInCalendar.ViewModels
 
         async Task<EventGroup> GetEventsByOther(DateTime eventDate, int exEvent)
         {
-            var eventMonth = "{0}";
-            eventMonth = string.Format(eventMonth, eventDate.Month);
-
-            var eventDay = "{0}";
-            eventDay = string.Format(eventDay, eventDate.Day);
-
             var UrlEvents = "http://www.holiday-events.example/php/windowsphone/getother.php?month={0}&day={1}&ex={2}";
-            UrlEvents = string.Format(UrlEvents, eventMonth, eventDay,exEvent);
+            UrlEvents = string.Format(UrlEvents, eventDate.Month, eventDate.Day, exEvent);
 
             var httpClient = new HttpClient();
 
@@ -337,10 +318,6 @@ namespace KeepInCalendar.ViewModels
             {
 
                 Content = await httpClient.GetStringAsync(UrlEvents);
-            }
-            catch (NullReferenceException ex)
-            {
-                Content = "null";
             }
             catch (Exception e)
             {

@@ -233,8 +233,8 @@ namespace KeepInCalendar
 			DateTime eventDate = SelectedEvent.date;
 			// Shifting by the year difference keeps month and day. A stored 29 February moved to a
 			// non-leap year becomes 28 February under AddYears.
-			int y = now.Year - eventDate.Year;
-			eventDate = eventDate.AddYears (y); // move to current year
+			int yearDifference = now.Year - eventDate.Year;
+			eventDate = eventDate.AddYears (yearDifference); // move to current year
 
 			// now is today's midnight, so an event falling today is kept in this year; only dates
 			// strictly before today move to next year. Example: today 10 May 2024 and event 3

@@ -247,8 +247,8 @@ namespace KeepInCalendar
 			DateTime eventDate = SelectedEvent.date;
 			// Shifting by the year difference keeps month and day. A stored 29 February moved to a
 			// non-leap year becomes 28 February under AddYears.
-			int y = now.Year - eventDate.Year;
-			eventDate = eventDate.AddYears (y); // move to current year
+			int yearDifference = now.Year - eventDate.Year;
+			eventDate = eventDate.AddYears (yearDifference); // move to current year
 
 			// now is today's midnight, so an event on today's date stays in this year; only
 			// earlier dates move to next year.
